@@ -4,7 +4,6 @@ using VallezaFramework;
 using Cysharp.Threading.Tasks;
 using HotFixCode;
 using Microsoft.MixedReality.Toolkit.UI;
-using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -63,7 +62,7 @@ public class NormalRun : BaseWindow
         BindUi(ref _returnPressableButtonHoloLens2, "Return");
         BindUi(ref _returnSelect, "ReturnSelect");
         BindUi(ref _returnNoSelect, "ReturnNoSelect");
-        BindUi(ref _openNoSelect, "OpenNoSelect ");
+        BindUi(ref _openNoSelect, "OpenNoSelect");
         BindUi(ref _openSelect, "OpenSelect");
         BindUi(ref _openSure, "OpenSure");
         BindUi(ref _open, "Open");

@@ -1,7 +1,5 @@
 using Cysharp.Threading.Tasks;
 using VallezaFramework;
-using VallezaFramework.Service;
-using Microsoft.MixedReality.Toolkit.Audio;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -18,7 +16,7 @@ public class NormalRunSceneComponent : SceneComponent
     }
 
     [AddListenerEvent]
-    private void OpenDeviceLogic()
+    public void OpenDeviceLogic()
     {
         DisplayEntity(false, "up_f","lz_f","nb_f","gd_g_03");
         DisplayEntity(true, "gd_g_03SemiTransparent");
@@ -26,7 +24,7 @@ public class NormalRunSceneComponent : SceneComponent
     }
 
     [AddListenerEvent]
-    private void CloseDeviceLogic()
+    public void CloseDeviceLogic()
     {
         DisplayEntity(true, "up_f", "lz_f", "nb_f", "gd_g_03");
         DisplayEntity(false, "gd_g_03SemiTransparent", "jrl_MR_effect");
@@ -38,7 +36,7 @@ public class NormalRunSceneComponent : SceneComponent
     }
     
     [AddListenerEvent]
-    private void OnEnd()
+    public void OnEnd()
     {
         DeleteTask("EffectShow");
         DisplayEntity(true, "up_f", "lz_f", "nb_f", "gd_g_03");

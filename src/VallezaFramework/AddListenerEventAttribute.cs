@@ -1,0 +1,7 @@
+using System;
+
+namespace VallezaFramework;
+
+public class AddListenerEventAttribute : Attribute
+{
+}

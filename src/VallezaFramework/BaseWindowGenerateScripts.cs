@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace VallezaFramework;
+
+public class BaseWindowGenerateScripts : MonoBehaviour
+{
+}
