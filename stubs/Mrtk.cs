@@ -1,4 +1,4 @@
-// 替身：代替Mixed Reality Toolkit，只含本项目调用的成员
+//替身：代替Mixed Reality Toolkit，只含本项目调用的成员
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,4 +1,4 @@
-// 替身：代替UniTask，只含本项目调用的成员
+//替身：代替UniTask，只含本项目调用的成员
 using System;
 using System.Threading.Tasks;
 

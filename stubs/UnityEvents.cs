@@ -1,4 +1,4 @@
-// 替身：代替Unity的事件
+//替身：代替Unity的事件
 namespace UnityEngine.Events;
 
 public delegate void UnityAction();

@@ -1,4 +1,4 @@
-// 替身：代替Unity的UI
+//替身：代替Unity的UI
 namespace UnityEngine.UI;
 
 public class Image : MonoBehaviour
